@@ -22,6 +22,8 @@ namespace PagingIPagedCollectionView
             this.UnhandledException += this.Application_UnhandledException;
 
             InitializeComponent();
+
+            this.ApplicationLifetimeObjects.Add(new WebContext());
         }
 
         private void Application_Startup(object sender, StartupEventArgs e)
