@@ -225,11 +225,12 @@ namespace SqlServer
                                 reply.Write((byte)0x81); // COLMETADATA
                                 reply.Write((short)reader.FieldCount);
                                 var columns = new Action<SqliteDataReader, int>[reader.FieldCount];
+                                var nulls = new byte[reader.FieldCount][];
                                 for (int i = 0; i < columns.Length; i++)
                                 {
                                     reply.Write(0); // user type
                                     reply.Write((short)0x01); // nullable
-                                    columns[i] = Describe(reply, reader.GetDataTypeName(i).ToUpperInvariant());
+                                    columns[i] = Describe(reply, reader.GetDataTypeName(i).ToUpperInvariant(), out nulls[i]);
                                     reply.Write((byte)reader.GetName(i).Length);
                                     reply.Write(reader.GetName(i).ToCharArray());
                                 }
@@ -238,7 +239,14 @@ namespace SqlServer
                                     reply.Write((byte)0xD1); // ROW
                                     for (int i = 0; i < columns.Length; i++)
                                     {
-                                        columns[i](reader, i);
+                                        if (reader.IsDBNull(i))
+                                        {
+                                            reply.Write(nulls[i]);
+                                        }
+                                        else
+                                        {
+                                            columns[i](reader, i);
+                                        }
                                     }
                                 }
                             }
@@ -255,20 +263,22 @@ namespace SqlServer
         }
 
         // Writes the TYPE_INFO of a column of the declared SQLite type, and returns what writes its
-        // values.
-        private static Action<SqliteDataReader, int> Describe(BinaryWriter reply, string type)
+        // values that are not NULL; nullValue is what stands for NULL.
+        private static Action<SqliteDataReader, int> Describe(BinaryWriter reply, string type, out byte[] nullValue)
         {
+            nullValue = new byte[] { 0 };
             Match size = Regex.Match(type, @"\((\d+)(?:,\s*(\d+))?\)");
             if (type.StartsWith("NVARCHAR"))
             {
                 reply.Write((byte)0xE7);
                 reply.Write((short)(2 * int.Parse(size.Groups[1].Value)));
                 reply.Write(Collation);
+                nullValue = new byte[] { 0xFF, 0xFF };
                 return (reader, i) =>
                 {
-                    string value = reader.IsDBNull(i) ? null : reader.GetString(i);
-                    reply.Write((short)(value == null ? -1 : 2 * value.Length));
-                    reply.Write((value ?? string.Empty).ToCharArray());
+                    string value = reader.GetString(i);
+                    reply.Write((short)(2 * value.Length));
+                    reply.Write(value.ToCharArray());
                 };
             }
             if (type.StartsWith("DATETIME"))
@@ -277,11 +287,6 @@ namespace SqlServer
                 reply.Write((byte)8);
                 return (reader, i) =>
                 {
-                    if (reader.IsDBNull(i))
-                    {
-                        reply.Write((byte)0);
-                        return;
-                    }
                     DateTime value = reader.GetDateTime(i);
                     reply.Write((byte)8);
                     reply.Write((value.Date - new DateTime(1900, 1, 1)).Days);
@@ -297,11 +302,6 @@ namespace SqlServer
                 reply.Write(scale);
                 return (reader, i) =>
                 {
-                    if (reader.IsDBNull(i))
-                    {
-                        reply.Write((byte)0);
-                        return;
-                    }
                     decimal value = Convert.ToDecimal(reader.GetValue(i));
                     int[] bits = decimal.GetBits(decimal.Round(Math.Abs(value) * (decimal)Math.Pow(10, scale)));
                     reply.Write((byte)17);
@@ -319,11 +319,6 @@ namespace SqlServer
                 reply.Write((byte)4);
                 return (reader, i) =>
                 {
-                    if (reader.IsDBNull(i))
-                    {
-                        reply.Write((byte)0);
-                        return;
-                    }
                     reply.Write((byte)4);
                     reply.Write(Convert.ToInt32(reader.GetValue(i)));
                 };
