@@ -68,7 +68,7 @@ namespace PagingIPagedCollectionView.Web.Services
             // "GetInvoices" is the server operation name and must match BeginGetInvoices in the
             // contract below. The flags are passed to CreateQuery as they stand; the first is
             // false and the second is true.
-            return ((EntityQuery<Invoice>)(this.CreateQuery<Invoice>("GetInvoices", null, false, true)));
+            return this.CreateQuery<Invoice>("GetInvoices", null, false, true);
         }
 
         #endregion
