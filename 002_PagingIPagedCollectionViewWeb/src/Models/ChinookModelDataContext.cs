@@ -52,5 +52,4 @@ namespace PagingIPagedCollectionView.Web.Models
 			}
 		}
 	}
-	#pragma warning restore 1591
 }

@@ -271,5 +271,4 @@ namespace PagingIPagedCollectionView.Web.Models
 			}
 		}
 	}
-	#pragma warning restore 1591
 }
